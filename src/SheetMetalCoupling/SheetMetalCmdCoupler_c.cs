@@ -1,0 +1,28 @@
+using CouplingBase;
+using CmdInterface;
+
+namespace SheetMetalCoupling
+{
+	public partial class SheetMetalCmdCoupler_c : ISheetMetalCmdCoupler
+	{
+		public CmdCoupler_c m_cmdCoupler;
+
+		public SheetMetalCmdCoupler_c(CmdCoupler_c cmdCoupler)
+		{
+			m_cmdCoupler = cmdCoupler;
+		}
+
+		/// <summary>
+		/// OK and Cancel both close the hem sketch edit dialog.
+		/// </summary>
+		public virtual void onOkCommand()
+		{
+			DestroyHemSketchEditDialog();
+		}
+
+		public virtual void onCancelCommand()
+		{
+			DestroyHemSketchEditDialog();
+		}
+	}
+}
