@@ -34,6 +34,14 @@ namespace SheetMetalCoupling
 			base.Win = new SolidToSheetMetalDVE_c(base.Ui, resCplr);
 		}
 
+		public override void createOnScreenWnd(double x, double y, CoreWrapper_w wrapper)
+		{
+			m_onScreenWin = new SolidToSheetMetalOnScreenWnd(wrapper);
+			m_LastWrapper = wrapper;
+			iOnScreenWindowShown = true;
+			setOnScreenWndPos(x, y);
+		}
+
 		public override void setOnScreenWndPos(double x, double y)
 		{
 			// Moves the window only while it is shown, so a hidden window is not brought back by a

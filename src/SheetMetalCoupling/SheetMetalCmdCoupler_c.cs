@@ -1,11 +1,14 @@
 using CouplingBase;
 using CmdInterface;
+using SheetMetalWPF;
 
 namespace SheetMetalCoupling
 {
 	public partial class SheetMetalCmdCoupler_c : ISheetMetalCmdCoupler
 	{
 		public CmdCoupler_c m_cmdCoupler;
+
+		public HemSketchEditDialog m_hemSketchEditDialog;
 
 		public SheetMetalCmdCoupler_c(CmdCoupler_c cmdCoupler)
 		{
@@ -23,6 +26,15 @@ namespace SheetMetalCoupling
 		public virtual void onCancelCommand()
 		{
 			DestroyHemSketchEditDialog();
+		}
+
+		public virtual void DestroyHemSketchEditDialog()
+		{
+			if (m_hemSketchEditDialog != null)
+			{
+				m_hemSketchEditDialog.Close();
+				m_hemSketchEditDialog = null;
+			}
 		}
 	}
 }
