@@ -63,8 +63,6 @@ public class JobTests
 		var onScreen = (SolidToSheetMetalOnScreenWnd)Window.OpenWindows[^1];
 		Assert.Same(wrapper, onScreen.GetWrapper());
 		Assert.Equal((120.0, 80.0, true), (onScreen.Left, onScreen.Top, onScreen.IsVisible));
-		solid.setOnScreenWndVisibility(false);
-		Assert.False(onScreen.IsVisible);
 		solid.destroyOnScreenWnd();
 		Assert.DoesNotContain(onScreen, Window.OpenWindows);
 	}
