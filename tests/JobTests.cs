@@ -50,7 +50,8 @@ public class JobTests
 		convert.m_bendCalTableNameFromMaterial = "steel-cal";
 		Assert.Equal("/tablessteel.xls", convert.getFullBendTableNameFromMaterial());
 		Assert.Equal("/cal/steel-cal.xls", convert.getFullBendCalTableNameFromMaterial());
-		Assert.Equal((0, 1), (convert.findThicknessRange(0.8), convert.findThicknessRange(1.5)));
+		// 0.3 is below both ranges' lower bounds, though under their upper bounds.
+		Assert.Equal((0, 1, -1), (convert.findThicknessRange(0.8), convert.findThicknessRange(1.5), convert.findThicknessRange(0.3)));
 	}
 
 	[Fact]

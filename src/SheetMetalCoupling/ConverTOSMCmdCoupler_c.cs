@@ -123,15 +123,14 @@ namespace SheetMetalCoupling
 					{
 						m_convetdata = Module1.cqn(ptr, (uiModelDoc_c*)baseDoc);
 					}
-					Module1.cqx(m_convetdata);
 				}
 				catch
 				{
-					// Frees the raw block if construction or the call after it throws, then
-					// rethrows.
+					// Frees the raw block if construction throws, then rethrows.
 					Module1.delete(ptr, 56uL);
 					throw;
 				}
+				Module1.cqx(m_convetdata);
 			}
 			else
 			{
@@ -173,6 +172,7 @@ namespace SheetMetalCoupling
 			{
 				Module1.cra(convetdata);
 				Module1.delete(convetdata, 56uL);
+				m_convetdata = null;
 			}
 			uiConvertSMdata_c* ptr = (uiConvertSMdata_c*)Module1.@new(56uL);
 			try
@@ -329,7 +329,7 @@ namespace SheetMetalCoupling
 						return num;
 					}
 				}
-				else if (valueIn <= m_thicknessRangeToValArray[num])
+				else if (valueIn > m_thicknessRangeFromValArray[num] && valueIn <= m_thicknessRangeToValArray[num])
 				{
 					return num;
 				}
