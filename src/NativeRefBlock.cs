@@ -11,6 +11,6 @@ internal struct NativeRefBlock
 	[SpecialName]
 	public static unsafe void ReleaseNative(NativeRefBlock* instance)
 	{
-		Module1.bqb(instance);
+		Module1.releaseNativeRefBlock(instance);
 	}
 }

@@ -40,27 +40,27 @@ public static unsafe class Module1
 
 	public static void delete(void* block, ulong size) => NativeMemory.Free(block);
 
-	internal static void cmx(NativeHandle8* handle) => *(long*)handle = 0;
+	internal static void releaseNativeHandle8(NativeHandle8* handle) => *(long*)handle = 0;
 
-	internal static void bqb(NativeRefBlock* block) => *(long*)block = 0;
+	internal static void releaseNativeRefBlock(NativeRefBlock* block) => *(long*)block = 0;
 
-	public static uiConvertSMdata_c* cqn(uiConvertSMdata_c* data, uiModelDoc_c* doc, int existingGaugeTable = 0)
+	public static uiConvertSMdata_c* constructConvertSMdata(uiConvertSMdata_c* data, uiModelDoc_c* doc, int existingGaugeTable = 0)
 	{
 		*data = new uiConvertSMdata_c { Doc = doc, ExistingGaugeTable = existingGaugeTable };
 		return data;
 	}
 
-	public static double cqq(uiConvertSMdata_c* data, int index) => data->Doc->GaugeThicknesses[index];
+	public static double getGaugeThickness(uiConvertSMdata_c* data, int index) => data->Doc->GaugeThicknesses[index];
 
-	public static double crd(uiConvertSMdata_c* data) => data->KFactor;
+	public static double getKFactor(uiConvertSMdata_c* data) => data->KFactor;
 
-	public static void cqt(uiConvertSMdata_c* data) => data->Doc->KFactor = data->KFactor;
+	public static void setGaugeTableEnv(uiConvertSMdata_c* data) => data->Doc->KFactor = data->KFactor;
 
-	public static void cqu(uiConvertSMdata_c* data) => data->KFactor = data->Doc->KFactor;
+	public static void getGaugeTableEnv(uiConvertSMdata_c* data) => data->KFactor = data->Doc->KFactor;
 
-	public static void cqx(uiConvertSMdata_c* data) => data->BendTableNotSelected = 1;
+	public static void setBendTableNotSelected(uiConvertSMdata_c* data) => data->BendTableNotSelected = 1;
 
-	public static int cqy(uiConvertSMdata_c* data) => data->Doc->Is2009Format;
+	public static int is2009Format(uiConvertSMdata_c* data) => data->Doc->Is2009Format;
 
-	public static void cra(uiConvertSMdata_c* data) => *data = default;
+	public static void destructConvertSMdata(uiConvertSMdata_c* data) => *data = default;
 }

@@ -16,7 +16,7 @@ namespace ATL
 		[SpecialName]
 		public static unsafe void ReleaseNative(NativeHandle8* instance)
 		{
-			Module1.cmx(instance);
+			Module1.releaseNativeHandle8(instance);
 		}
 	}
 }

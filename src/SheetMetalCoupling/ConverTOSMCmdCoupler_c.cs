@@ -73,7 +73,7 @@ namespace SheetMetalCoupling
 		public virtual unsafe double getGaugeThickness(int seletedGaugeIndex)
 		{
 			// Requires m_convetdata to be set; the index is passed on unchecked.
-			double result = Module1.cqq(m_convetdata, seletedGaugeIndex);
+			double result = Module1.getGaugeThickness(m_convetdata, seletedGaugeIndex);
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -83,7 +83,7 @@ namespace SheetMetalCoupling
 			// Acts only for feature requests; otherwise does nothing.
 			if (m_cmdCoupler.Request is FeatureRequest_c)
 			{
-				Module1.cqt(m_convetdata);
+				Module1.setGaugeTableEnv(m_convetdata);
 				GC.KeepAlive(this);
 			}
 			else
@@ -96,7 +96,7 @@ namespace SheetMetalCoupling
 		{
 			if (m_cmdCoupler.Request is FeatureRequest_c)
 			{
-				Module1.cqu(m_convetdata);
+				Module1.getGaugeTableEnv(m_convetdata);
 				GC.KeepAlive(this);
 			}
 			else
@@ -121,7 +121,7 @@ namespace SheetMetalCoupling
 					}
 					else
 					{
-						m_convetdata = Module1.cqn(ptr, (uiModelDoc_c*)baseDoc);
+						m_convetdata = Module1.constructConvertSMdata(ptr, (uiModelDoc_c*)baseDoc);
 					}
 				}
 				catch
@@ -130,11 +130,11 @@ namespace SheetMetalCoupling
 					Module1.delete(ptr, 56uL);
 					throw;
 				}
-				Module1.cqx(m_convetdata);
+				Module1.setBendTableNotSelected(m_convetdata);
 			}
 			else
 			{
-				Module1.cqx(convetdata);
+				Module1.setBendTableNotSelected(convetdata);
 			}
 			GC.KeepAlive(this);
 		}
@@ -145,7 +145,7 @@ namespace SheetMetalCoupling
 			// Returns false when no convert data exists yet.
 			if (m_convetdata != null)
 			{
-				if (Module1.cqy(m_convetdata) != 0)
+				if (Module1.is2009Format(m_convetdata) != 0)
 				{
 					GC.KeepAlive(this);
 					return true;
@@ -170,7 +170,7 @@ namespace SheetMetalCoupling
 			// gauge table.
 			if (convetdata != null)
 			{
-				Module1.cra(convetdata);
+				Module1.destructConvertSMdata(convetdata);
 				Module1.delete(convetdata, 56uL);
 				m_convetdata = null;
 			}
@@ -185,7 +185,7 @@ namespace SheetMetalCoupling
 				{
 					// The extra argument 1 selects the existing-gauge-table form of the
 					// constructor.
-					m_convetdata = Module1.cqn(ptr, (uiModelDoc_c*)baseDoc, 1);
+					m_convetdata = Module1.constructConvertSMdata(ptr, (uiModelDoc_c*)baseDoc, 1);
 				}
 				GC.KeepAlive(this);
 			}
@@ -204,7 +204,7 @@ namespace SheetMetalCoupling
 				GC.KeepAlive(this);
 				return 0.0;
 			}
-			double result = Module1.crd(m_convetdata);
+			double result = Module1.getKFactor(m_convetdata);
 			GC.KeepAlive(this);
 			return result;
 		}
