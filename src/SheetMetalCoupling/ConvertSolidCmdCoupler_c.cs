@@ -5,7 +5,6 @@ using CouplingBase;
 using SheetMetalUi;
 using SheetMetalWPF;
 using SolidCore;
-using UiBase;
 
 namespace SheetMetalCoupling
 {
@@ -59,10 +58,9 @@ namespace SheetMetalCoupling
 
 		public override void destroyOnScreenWnd()
 		{
-			SolidToSheetMetalOnScreenWnd solidToSheetMetalOnScreenWnd = m_onScreenWin;
-			if (solidToSheetMetalOnScreenWnd != null)
+			if (m_onScreenWin != null)
 			{
-				solidToSheetMetalOnScreenWnd.Close();
+				m_onScreenWin.Close();
 				m_onScreenWin = null;
 			}
 		}
@@ -78,19 +76,19 @@ namespace SheetMetalCoupling
 				{
 					coreWrapper_w = m_onScreenWin.GetWrapper();
 				}
-				bool flag = false;
+				bool forceDefault = false;
 				// A rip of type 3 on the current edge always gets the default text, whatever
 				// corner is checked.
-				if (coreWrapper_w != null && coreWrapper_w is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w && ((SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w)coreWrapper_w).RipType == 3)
+				if (coreWrapper_w is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w { RipType: 3 })
 				{
-					flag = true;
+					forceDefault = true;
 				}
 				// With no on-screen corner checked the callout shows the default text.
-				if ((!solidToSheetMetalUi_c.ButtCornerOSW.IsChecked && !solidToSheetMetalUi_c.OverlapCornerOSW.IsChecked && !solidToSheetMetalUi_c.UnderlapCornerOSW.IsChecked) || flag)
+				if ((!solidToSheetMetalUi_c.ButtCornerOSW.IsChecked && !solidToSheetMetalUi_c.OverlapCornerOSW.IsChecked && !solidToSheetMetalUi_c.UnderlapCornerOSW.IsChecked) || forceDefault)
 				{
-					string text = ((UserInterface_c)solidToSheetMetalUi_c).FindStringResource("Default");
-					((CalloutManipulatorCoupler_c)m_manipCoupler).ForceManipulatorStringChange(0, text);
-					if (Module1.rg && coreWrapper_w != null && coreWrapper_w is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w edgeRipWrapper_w)
+					string defaultText = solidToSheetMetalUi_c.FindStringResource("Default");
+					((CalloutManipulatorCoupler_c)m_manipCoupler).ForceManipulatorStringChange(0, defaultText);
+					if (Module1.rg && coreWrapper_w is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w edgeRipWrapper_w)
 					{
 						edgeRipWrapper_w.Gap = solidToSheetMetalUi_c.DefaultRipGap.DoubleValue;
 						edgeRipWrapper_w.RipOverlapRatio = solidToSheetMetalUi_c.DefaultRipOverlapRatio.DoubleValue;
@@ -114,28 +112,27 @@ namespace SheetMetalCoupling
 				{
 					// Stays null if no corner is checked, and then the label is left out of the
 					// callout.
-					string text2 = null;
+					string cornerLabel = null;
 					if (solidToSheetMetalUi_c.ButtCornerOSW.IsChecked)
 					{
-						text2 = ((UserInterface_c)solidToSheetMetalUi_c).FindStringResource("SheetMetalUi.ButtCorner");
+						cornerLabel = solidToSheetMetalUi_c.FindStringResource("SheetMetalUi.ButtCorner");
 					}
 					else if (solidToSheetMetalUi_c.OverlapCornerOSW.IsChecked)
 					{
-						text2 = ((UserInterface_c)solidToSheetMetalUi_c).FindStringResource("SheetMetalUi.OverlapCorner");
+						cornerLabel = solidToSheetMetalUi_c.FindStringResource("SheetMetalUi.OverlapCorner");
 					}
 					else if (solidToSheetMetalUi_c.UnderlapCornerOSW.IsChecked)
 					{
-						text2 = ((UserInterface_c)solidToSheetMetalUi_c).FindStringResource("SheetMetalUi.UnderlapCorner");
+						cornerLabel = solidToSheetMetalUi_c.FindStringResource("SheetMetalUi.UnderlapCorner");
 					}
-					string value = solidToSheetMetalUi_c.RipOverlapRatioOSW.Value;
-					string value2 = solidToSheetMetalUi_c.RipGapOSW.Value;
-					string text3 = " ";
-					string text4 = ((UserInterface_c)solidToSheetMetalUi_c).FindStringResource("SheetMetalUi.RipSeparator");
-					string text5 = " " + text4 + text3;
+					string ratio = solidToSheetMetalUi_c.RipOverlapRatioOSW.Value;
+					string gap = solidToSheetMetalUi_c.RipGapOSW.Value;
+					string separator = solidToSheetMetalUi_c.FindStringResource("SheetMetalUi.RipSeparator");
+					string paddedSeparator = " " + separator + " ";
 					// Builds "corner, separator, gap, separator, ratio", with a space on each side
 					// of each separator, e.g. "Butt | 0.5 | 0.5" for a separator "|".
-					string text6 = text2 + text5 + value2 + text5 + value;
-					((CalloutManipulatorCoupler_c)m_manipCoupler).ForceManipulatorStringChange(0, text6);
+					string calloutText = cornerLabel + paddedSeparator + gap + paddedSeparator + ratio;
+					((CalloutManipulatorCoupler_c)m_manipCoupler).ForceManipulatorStringChange(0, calloutText);
 				}
 			}
 		}
