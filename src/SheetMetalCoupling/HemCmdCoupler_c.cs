@@ -14,11 +14,11 @@ namespace SheetMetalCoupling
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		public override unsafe bool Done()
+		public override bool Done()
 		{
 			// When coming back from the sketch edit dialog the feature is cleared before base
 			// completion.
-			if (Request is HemRequest_c && ((HemRequest_c)Request).IsBackFromSketchEditDialog)
+			if (Request is HemRequest_c { IsBackFromSketchEditDialog: true })
 			{
 				base.Feature = null;
 			}
