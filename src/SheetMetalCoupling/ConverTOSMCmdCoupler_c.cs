@@ -108,9 +108,8 @@ namespace SheetMetalCoupling
 		public virtual unsafe void setBandTableNotSelected()
 		{
 			uiBaseDoc_c* baseDoc = (uiBaseDoc_c*)m_cmdCoupler.BaseDoc;
-			uiConvertSMdata_c* convetdata = m_convetdata;
 			// Creates the convert data on first use and then marks the bend table as not selected.
-			if (convetdata == null)
+			if (m_convetdata == null)
 			{
 				uiConvertSMdata_c* ptr = (uiConvertSMdata_c*)Module1.@new(56uL);
 				try
@@ -134,7 +133,7 @@ namespace SheetMetalCoupling
 			}
 			else
 			{
-				Module1.setBendTableNotSelected(convetdata);
+				Module1.setBendTableNotSelected(m_convetdata);
 			}
 			GC.KeepAlive(this);
 		}
@@ -165,13 +164,12 @@ namespace SheetMetalCoupling
 		public virtual unsafe void prepareDataForExistingGaugetable()
 		{
 			uiBaseDoc_c* baseDoc = (uiBaseDoc_c*)m_cmdCoupler.BaseDoc;
-			uiConvertSMdata_c* convetdata = m_convetdata;
 			// Destroys and frees any earlier convert data before building new data for an existing
 			// gauge table.
-			if (convetdata != null)
+			if (m_convetdata != null)
 			{
-				Module1.destructConvertSMdata(convetdata);
-				Module1.delete(convetdata, 56uL);
+				Module1.destructConvertSMdata(m_convetdata);
+				Module1.delete(m_convetdata, 56uL);
 				m_convetdata = null;
 			}
 			uiConvertSMdata_c* ptr = (uiConvertSMdata_c*)Module1.@new(56uL);
@@ -225,10 +223,9 @@ namespace SheetMetalCoupling
 
 		public virtual string getFullBendTableNameFromMaterial()
 		{
-			string text = ".xls";
 			// Joins path, name and ".xls" with no separator added, so the path must end in its own
 			// separator.
-			string result = m_bendTablePathFromMaterial + m_bendTableNameFromMaterial + text;
+			string result = m_bendTablePathFromMaterial + m_bendTableNameFromMaterial + ".xls";
 			GC.KeepAlive(this);
 			return result;
 		}
@@ -249,8 +246,7 @@ namespace SheetMetalCoupling
 
 		public virtual string getFullBendCalTableNameFromMaterial()
 		{
-			string text = ".xls";
-			string result = m_bendCalTablePathFromMaterial + m_bendCalTableNameFromMaterial + text;
+			string result = m_bendCalTablePathFromMaterial + m_bendCalTableNameFromMaterial + ".xls";
 			GC.KeepAlive(this);
 			return result;
 		}
