@@ -308,26 +308,26 @@ namespace SheetMetalCoupling
 		{
 			// Ranges are tried in order, so an earlier, wider range hides later ones; every list
 			// needs at least m_thicknessRangeCount entries.
-			for (int num = 0; num < m_thicknessRangeCount; num++)
+			for (int i = 0; i < m_thicknessRangeCount; i++)
 			{
 				// From-op 0 means an inclusive lower bound with no upper bound checked.
-				if (m_thicknessRangeFromOpArray[num] == 0)
+				if (m_thicknessRangeFromOpArray[i] == 0)
 				{
-					if (valueIn >= m_thicknessRangeFromValArray[num])
+					if (valueIn >= m_thicknessRangeFromValArray[i])
 					{
-						return num;
+						return i;
 					}
 				}
-				else if (valueIn > m_thicknessRangeFromValArray[num] && m_thicknessRangeToOpArray[num] == 0)
+				else if (valueIn > m_thicknessRangeFromValArray[i] && m_thicknessRangeToOpArray[i] == 0)
 				{
-					if (valueIn < m_thicknessRangeToValArray[num])
+					if (valueIn < m_thicknessRangeToValArray[i])
 					{
-						return num;
+						return i;
 					}
 				}
-				else if (valueIn > m_thicknessRangeFromValArray[num] && valueIn <= m_thicknessRangeToValArray[num])
+				else if (valueIn > m_thicknessRangeFromValArray[i] && valueIn <= m_thicknessRangeToValArray[i])
 				{
-					return num;
+					return i;
 				}
 			}
 			GC.KeepAlive(this);
