@@ -129,12 +129,8 @@ namespace SheetMetalCoupling
 					Module1.delete(ptr, 56uL);
 					throw;
 				}
-				Module1.setBendTableNotSelected(m_convetdata);
 			}
-			else
-			{
-				Module1.setBendTableNotSelected(m_convetdata);
-			}
+			Module1.setBendTableNotSelected(m_convetdata);
 			GC.KeepAlive(this);
 		}
 
