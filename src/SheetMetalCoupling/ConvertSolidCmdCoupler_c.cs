@@ -76,13 +76,9 @@ namespace SheetMetalCoupling
 				{
 					coreWrapper_w = m_onScreenWin.GetWrapper();
 				}
-				bool forceDefault = false;
 				// A rip of type 3 on the current edge always gets the default text, whatever
 				// corner is checked.
-				if (coreWrapper_w is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w { RipType: 3 })
-				{
-					forceDefault = true;
-				}
+				bool forceDefault = coreWrapper_w is SolidToSheetMetalRequest_c.BendRipMainPacket_c.EdgeRipWrapper_w { RipType: 3 };
 				// With no on-screen corner checked the callout shows the default text.
 				if ((!solidToSheetMetalUi_c.ButtCornerOSW.IsChecked && !solidToSheetMetalUi_c.OverlapCornerOSW.IsChecked && !solidToSheetMetalUi_c.UnderlapCornerOSW.IsChecked) || forceDefault)
 				{
